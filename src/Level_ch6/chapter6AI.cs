@@ -1,0 +1,139 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class chapter6AI : MonoBehaviour
+{
+    public GameObject lights_1;
+    public GameObject lights_2;
+    public GameObject lights_3;
+    public GameObject lights_4;
+    public GameObject lights_5;
+    public GameObject lights_6;
+    public GameObject lights_7;
+    public GameObject lights_8;
+    public GameObject starline;
+    public GameObject stone1;
+    public GameObject stone2;
+    public GameObject stone3;
+    public GameObject stone4;
+    public GameObject stone5;
+    object lightS;
+    GameObject[] rollingS;
+    GameObject[] shipS;
+
+    public chapter6AI() {}
+
+    public virtual void Start()
+    {
+        lightS = new UnityScript.Lang.Array(new object[]{lights_1, lights_2, lights_3, lights_4, lights_5, lights_6, lights_7, lights_8});
+        shipS = GameObject.FindGameObjectsWithTag("shipEX");
+        for (int i = 0; i < 40; i++)
+        {
+            var tempInstance = (GameObject)UnityEngine.Object.Instantiate(stone1, new Vector3(UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
+            var scale = UnityEngine.Random.Range(100, 400);
+            var delta = UnityEngine.Random.Range(0, 50);
+            tempInstance.transform.localScale = new Vector3(scale, scale + delta, scale - delta);
+            tempInstance.name = "npc";
+            tempInstance.transform.parent = GameObject.Find("GameUnits").transform;
+            if (i % 2 == 0)
+            {
+                tempInstance.tag = "rollEX";
+            }
+
+            tempInstance = (GameObject)UnityEngine.Object.Instantiate(stone2, new Vector3(UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
+            scale = UnityEngine.Random.Range(100, 400);
+            delta = UnityEngine.Random.Range(0, 50);
+            tempInstance.transform.localScale = new Vector3(scale, scale + delta, scale - delta);
+            tempInstance.name = "npc";
+            tempInstance.transform.parent = GameObject.Find("GameUnits").transform;
+            if (i % 2 == 0)
+            {
+                tempInstance.tag = "rollEX";
+            }
+
+            tempInstance = (GameObject)UnityEngine.Object.Instantiate(stone3, new Vector3(UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
+            scale = UnityEngine.Random.Range(100, 400);
+            delta = UnityEngine.Random.Range(0, 50);
+            tempInstance.transform.localScale = new Vector3(scale, scale + delta, scale - delta);
+            tempInstance.name = "npc";
+            tempInstance.transform.parent = GameObject.Find("GameUnits").transform;
+            if (i % 2 == 0)
+            {
+                tempInstance.tag = "rollEX";
+            }
+
+            tempInstance = (GameObject)UnityEngine.Object.Instantiate(stone4, new Vector3(UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
+            scale = UnityEngine.Random.Range(100, 400);
+            delta = UnityEngine.Random.Range(0, 50);
+            tempInstance.transform.localScale = new Vector3(scale, scale + delta, scale - delta);
+            tempInstance.name = "npc";
+            tempInstance.transform.parent = GameObject.Find("GameUnits").transform;
+            if (i % 2 == 0)
+            {
+                tempInstance.tag = "rollEX";
+            }
+
+            tempInstance = (GameObject)UnityEngine.Object.Instantiate(stone5, new Vector3(UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
+            scale = UnityEngine.Random.Range(100, 400);
+            delta = UnityEngine.Random.Range(0, 50);
+            tempInstance.transform.localScale = new Vector3(scale, scale + delta, scale - delta);
+            tempInstance.name = "npc";
+            tempInstance.transform.parent = GameObject.Find("GameUnits").transform;
+            if (i % 2 == 0)
+            {
+                tempInstance.tag = "rollEX";
+            }
+        }
+        rollingS = GameObject.FindGameObjectsWithTag("rollEX");
+    }
+
+    public virtual void Update()
+    {
+        GameObject ua;
+        GameObject ub;
+        int i;
+        {
+            GameObject[] tempWild = (GameObject[])rollingS;
+            
+            for (int wildI = 0, wildLength = tempWild.Length; wildI < wildLength; wildI++)
+            {
+                ua = tempWild[wildI];
+                ua.transform.Rotate(0.25f, 0.25f, 0.25f);
+            }
+        }
+        {
+            GameObject[] tempWild2 = (GameObject[])shipS;
+            
+            for (int wildI2 = 0, wildLength2 = tempWild2.Length; wildI2 < wildLength2; wildI2++)
+            {
+                ub = tempWild2[wildI2];
+                ub.transform.Translate(0.1f, 0, 0);
+            }
+        }
+        starline.transform.position = GameObject.Find("Hero").transform.position;
+        starline.transform.eulerAngles = GameObject.Find("Hero").transform.eulerAngles;
+        UnityScript.Lang.Array lightArray = (UnityScript.Lang.Array)lightS;
+        for (i = 0; i < 8; i++)
+        {
+            Transform lightTransform = ((GameObject)lightArray[i]).transform;
+            if (lightTransform.localPosition.z >= ((float)(((float)GameObject.Find("Shooting").transform.localPosition.z) - 100)))
+            {
+                lightTransform.Translate(0, 0, -2);
+            }
+            else
+            {
+                if (lightTransform.localPosition.z < ((float)(((float)GameObject.Find("Shooting").transform.localPosition.z) - 100)))
+                {
+                    Vector3 localPosition = lightTransform.localPosition;
+                    localPosition.z = ((float)GameObject.Find("Shooting").transform.localPosition.z) + 100;
+                    lightTransform.localPosition = localPosition;
+                }
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
