@@ -6,7 +6,7 @@ public class displayControl : MonoBehaviour
 {
     private Vector3 screenPosition;
 
-    private bool displayFlag;
+    internal bool displayFlag;
 
     private bool directionFlag;
 

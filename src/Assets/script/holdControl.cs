@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class holdControl : MonoBehaviour {
+
+	public int score;
+}
