@@ -68,7 +68,7 @@ namespace UnityEngine
             get
             {
                 Vector3 right = this * new Vector3(1, 0, 0), up = this * Vector3.up, forward = this * Vector3.forward;
-                float x = MathF.Asin(Math.Clamp(-forward.y, -1, 1)), y, z;
+                float x = MathF.Atan2(-forward.y, MathF.Sqrt(forward.x * forward.x + forward.z * forward.z)), y, z;
                 if (MathF.Abs(forward.y) < 0.9999f)
                 {
                     y = MathF.Atan2(forward.x, forward.z);
@@ -85,8 +85,7 @@ namespace UnityEngine
 
         static float Degrees(float radians)
         {
-            float degrees = radians * 180 / MathF.PI;
-            return degrees < 0 ? degrees + 360 : degrees;
+            return (radians * 180 / MathF.PI % 360 + 360) % 360;
         }
 
         internal static Quaternion Inverse(Quaternion q) => new Quaternion(Numerics.Quaternion.Inverse(q.numerics));
