@@ -24,6 +24,7 @@ public class Player
         QualitySettings.SetQualityLevel(3, true);
         Application.quitting = false;
         AudioSource.played.Clear();
+        ClearInput();
         Load(0);
     }
 
@@ -104,9 +105,7 @@ public class Player
         Collide();
         UnityEngine.Object.ApplyDestroys();
         Time.timeSinceLevelLoad += Time.deltaTime;
-        Input.keys.Clear();
-        Input.axes.Clear();
-        Input.leftButton = false;
+        ClearInput();
         if (Application.levelToLoad >= 0) Load(Application.levelToLoad);
         if (Application.quitting)
         {
@@ -135,6 +134,13 @@ public class Player
             }
         }
         touching = now;
+    }
+
+    static void ClearInput()
+    {
+        Input.keys.Clear();
+        Input.axes.Clear();
+        Input.leftButton = false;
     }
 
     static bool ChildOf(Transform child, Transform parent)
