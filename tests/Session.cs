@@ -26,10 +26,10 @@ public class Session
         return output.ToString().Substring(start);
     }
 
-    // The positions that `show NAME` prints, in order.
-    public Vector3[] Positions(string name)
+    // The positions that `show NAME` prints, in order; with "rotation", the rotations.
+    public Vector3[] Positions(string name, string label = "at")
     {
-        return Regex.Matches(Run("show " + name), @"at \(([-\d.]+), ([-\d.]+), ([-\d.]+)\)")
+        return Regex.Matches(Run("show " + name), label + @" \(([-\d.]+), ([-\d.]+), ([-\d.]+)\)")
             .Select(m => new Vector3(Number(m.Groups[1].Value), Number(m.Groups[2].Value), Number(m.Groups[3].Value))).ToArray();
     }
 
