@@ -42,19 +42,14 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x, y, z, w;
+        readonly Numerics.Quaternion numerics;
 
-        Quaternion(Numerics.Quaternion q)
+        Quaternion(Numerics.Quaternion numerics)
         {
-            x = q.X;
-            y = q.Y;
-            z = q.Z;
-            w = q.W;
+            this.numerics = numerics;
         }
 
-        Numerics.Quaternion numerics => new Numerics.Quaternion(x, y, z, w);
-
-        public static Quaternion identity => new Quaternion(Numerics.Quaternion.Identity);
+        internal static Quaternion identity => new Quaternion(Numerics.Quaternion.Identity);
 
         // Turns about z, then x, then y (degrees).
         public static Quaternion Euler(float x, float y, float z)
@@ -88,6 +83,7 @@ namespace UnityEngine
             return (radians * 180 / MathF.PI % 360 + 360) % 360;
         }
 
+        internal static Quaternion Normalized(Numerics.Quaternion q) => new Quaternion(Numerics.Quaternion.Normalize(q));
         internal static Quaternion Inverse(Quaternion q) => new Quaternion(Numerics.Quaternion.Inverse(q.numerics));
 
         // Forward along the direction, up as near the world's up as it can be.
@@ -166,9 +162,7 @@ namespace UnityEngine
         {
             get
             {
-                Numerics.Quaternion q = new Numerics.Quaternion(Gaussian(), Gaussian(), Gaussian(), Gaussian());
-                Numerics.Quaternion unit = Numerics.Quaternion.Normalize(q);
-                return new Quaternion { x = unit.X, y = unit.Y, z = unit.Z, w = unit.W };
+                return Quaternion.Normalized(new Numerics.Quaternion(Gaussian(), Gaussian(), Gaussian(), Gaussian()));
             }
         }
 
