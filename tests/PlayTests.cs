@@ -139,6 +139,11 @@ public class PlayTests
         shown = level.Run("set Hero 5000 5002.5 5050", "frames", "show");
         Assert.Contains("MeshRenderer here", shown);
         Assert.DoesNotContain("MeshRenderer direction", shown);
+        foreach (GameObject junk in GameObject.all.Where(o => o.name == "JunkEX").ToArray()) Touch(level, junk);
+        shown = level.Run("frames 2", "show");
+        Assert.Equal(0, level.Count("PointsEX01"));
+        Assert.DoesNotContain("MeshRenderer direction", shown);
+        Assert.DoesNotContain("MeshRenderer here", shown);
         shown = level.Run("key RightControl", "frames", "show");
         Assert.DoesNotContain("MeshRenderer here", shown);
     }

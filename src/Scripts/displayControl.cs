@@ -159,13 +159,12 @@ public class displayControl : MonoBehaviour
 
         Vector3 vector = default(Vector3);
         float num = float.PositiveInfinity;
-        if (GameObject.FindGameObjectsWithTag("pointEX") == null)
+        if (GameObject.FindGameObjectsWithTag("pointEX").Length == 0)
         {
             GameObject.Find("direction").GetComponent<MeshRenderer>().enabled = false;
             GameObject.Find("here").GetComponent<MeshRenderer>().enabled = false;
         }
-
-        if (this.directionFlag)
+        else if (this.directionFlag)
         {
             int i = 0;
             GameObject[] array = this.pointEXS;
