@@ -83,10 +83,10 @@ public class cameraControl : MonoBehaviour {
 		distance = Mathf.Clamp(distance, minDistance, maxDistance);
 		float targetRotationAngle = target.eulerAngles.y;
 		float currentRotationAngle = transform.eulerAngles.y;
-		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, targetRotationAngle, Time.fixedDeltaTime * rotationDamping);
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, targetRotationAngle, Time.deltaTime * rotationDamping);
 		float targetHeight = target.eulerAngles.x;
 		float currentHeight = transform.eulerAngles.x;
-		currentHeight = Mathf.LerpAngle(currentHeight, targetHeight, Time.fixedDeltaTime * rotationDamping);
+		currentHeight = Mathf.LerpAngle(currentHeight, targetHeight, Time.deltaTime * rotationDamping);
 		Quaternion currentRotation = Quaternion.Euler (currentHeight, currentRotationAngle, 0.0f);
 		Vector3 pos = (currentRotation * new Vector3(0.0f, 2.5f, -distance)) + target.position;
 		transform.rotation = currentRotation;

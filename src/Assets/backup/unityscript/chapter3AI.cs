@@ -46,7 +46,7 @@ public class chapter3AI : MonoBehaviour
             RuntimeServices.SetSlice(this, "rocketS", new object[]{4, (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -5000, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
             RuntimeServices.SetSlice(this, "rocketS", new object[]{5, (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -5500, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
         }
-        if (this.s1Roll < 360)
+        if (this.s1Roll > -360)
         {
             this.s1Rotation = UnityEngine.Quaternion.Euler(0, this.s1Roll, 0);
             this.s1Position = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", this.s1Rotation, new UnityEngine.Vector3(0, 0, 1000)), new UnityEngine.Vector3(0, 500, 0));
@@ -55,11 +55,11 @@ public class chapter3AI : MonoBehaviour
             this.satellite_1.transform.position = ((UnityEngine.Vector3) (this.s1Position));
             this.s1Roll -= 0.15f;
         }
-        else if (this.s1Roll >= 360)
+        else if (this.s1Roll <= -360)
         {
             this.s1Roll = 0;
         }
-        if (this.s2Roll > -360)
+        if (this.s2Roll < 360)
         {
             this.s2Rotation = UnityEngine.Quaternion.Euler(0, this.s2Roll, 0);
             this.s2Position = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", this.s2Rotation, new UnityEngine.Vector3(0, 0, 600)), new UnityEngine.Vector3(0, 1000, 0));
@@ -68,11 +68,11 @@ public class chapter3AI : MonoBehaviour
             this.satellite_2.transform.position = ((UnityEngine.Vector3) (this.s2Position));
             this.s2Roll += 0.15f;
         }
-        else if (this.s2Roll <= -360)
+        else if (this.s2Roll >= 360)
         {
             this.s2Roll = 0;
         }
-        if (this.s3Roll > -360)
+        if (this.s3Roll < 360)
         {
             this.s3Rotation = UnityEngine.Quaternion.Euler(0, this.s3Roll, 0);
             this.s3Position = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", this.s3Rotation, new UnityEngine.Vector3(0, 0, 600)), new UnityEngine.Vector3(0, -800, 0));
@@ -81,7 +81,7 @@ public class chapter3AI : MonoBehaviour
             this.satellite_3.transform.position = ((UnityEngine.Vector3) (this.s3Position));
             this.s3Roll += 0.15f;
         }
-        else if (this.s3Roll <= -360)
+        else if (this.s3Roll >= 360)
         {
             this.s3Roll = 0;
         }
