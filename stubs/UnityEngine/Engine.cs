@@ -27,7 +27,6 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float timeSinceLevelLoad;
         public static float deltaTime => frame * timeScale;
-        public static float fixedDeltaTime => 0.02f;
     }
 
     public static class Screen
