@@ -78,7 +78,6 @@ public class chapter8AI : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool @true = true;
 		GameObject[] ships = this.shipS;
 		for (int i = 0; i < ships.Length; i++)
 		{
@@ -91,7 +90,7 @@ public class chapter8AI : MonoBehaviour
 			GameObject roller = rolling[i];
 			roller.transform.Rotate(0.25f, 0.25f, 0f);
 		}
-		if (this.flag == 0 && Input.GetKey(KeyCode.W) == @true)
+		if (this.flag == 0 && Input.GetKey(KeyCode.W))
 		{
 			this.flag = 1;
 			Color color = this.tutor1.color;
@@ -111,7 +110,7 @@ public class chapter8AI : MonoBehaviour
 			color.a = 0.5f;
 			this.tutor3.color = color;
 		}
-		else if (this.flag == 2 && Input.GetKey(KeyCode.Tab) == @true)
+		else if (this.flag == 2 && Input.GetKey(KeyCode.Tab))
 		{
 			this.flag = 3;
 			Color color = this.tutor3.color;
@@ -131,7 +130,7 @@ public class chapter8AI : MonoBehaviour
 			color.a = 0.5f;
 			this.tutor5.color = color;
 		}
-		else if (this.flag == 4 && Input.GetKey(KeyCode.Space) == @true)
+		else if (this.flag == 4 && Input.GetKey(KeyCode.Space))
 		{
 			this.flag = 5;
 			Color color = this.tutor5.color;
@@ -141,7 +140,7 @@ public class chapter8AI : MonoBehaviour
 			color.a = 0.5f;
 			this.tutor6.color = color;
 		}
-		else if (this.flag == 5 && (Input.GetKey(KeyCode.RightAlt) == @true || Input.GetKey(KeyCode.LeftAlt) == @true))
+		else if (this.flag == 5 && (Input.GetKey(KeyCode.RightAlt) || Input.GetKey(KeyCode.LeftAlt)))
 		{
 			this.flag = 6;
 			Color color = this.tutor6.color;
@@ -151,7 +150,7 @@ public class chapter8AI : MonoBehaviour
 			color.a = 0.5f;
 			this.tutor7.color = color;
 		}
-		else if (this.flag == 6 && (Input.GetKey(KeyCode.RightControl) == @true || Input.GetKey(KeyCode.LeftControl) == @true))
+		else if (this.flag == 6 && (Input.GetKey(KeyCode.RightControl) || Input.GetKey(KeyCode.LeftControl)))
 		{
 			this.flag = 7;
 			Color color = this.tutor7.color;

@@ -28,7 +28,6 @@ public class UIControl_Page : UnityEngine.MonoBehaviour
     }
     public virtual void Start()
     {
-        bool bu = true;
         guider01 = UnityEngine.GameObject.Find("guider01").guiTexture;
         guider02 = UnityEngine.GameObject.Find("guider02").guiTexture;
         guider03 = UnityEngine.GameObject.Find("guider03").guiTexture;
@@ -55,7 +54,7 @@ public class UIControl_Page : UnityEngine.MonoBehaviour
         {
             SetInsetX(choose1, 142);
         }
-        if (UnityEngine.Screen.fullScreen == bu)
+        if (UnityEngine.Screen.fullScreen)
         {
             SetInsetX(choose3, 21);
             wFlag = true;

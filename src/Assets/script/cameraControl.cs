@@ -32,7 +32,6 @@ public class cameraControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void LateUpdate () {
-		bool flag = true;
 		bool tov = Input.GetKeyDown(KeyCode.Tab);
 		bool space = Input.GetKeyDown(KeyCode.Space);
 		if(tov) vision = !vision;
@@ -47,7 +46,7 @@ public class cameraControl : MonoBehaviour {
 			Color scaTextColor = GameObject.Find("scaText").guiText.material.color;
 			scaTextColor.a = scaTextAlpha;
 			GameObject.Find("scaText").guiText.material.color = scaTextColor;
-		} else if(whole == flag) {
+		} else if(whole) {
 			Time.timeScale = 0;
 			if(GameObject.Find("Main Camera").GetComponent<displayControl>().displayFlag == true) {
 				float scaIconAlpha2 = 0.5f;
@@ -58,7 +57,7 @@ public class cameraControl : MonoBehaviour {
 				Color scaTextColor = GameObject.Find("scaText").guiText.material.color;
 				scaTextColor.a = scaTextAlpha2;
 				GameObject.Find("scaText").guiText.material.color = scaTextColor;
-			} else if((whole == flag) && (GameObject.Find("Main Camera").GetComponent<displayControl>().displayFlag == false)) {
+			} else if(whole && (GameObject.Find("Main Camera").GetComponent<displayControl>().displayFlag == false)) {
 				int scaIconAlpha3 = 0;
 				Color scaIconColor = GameObject.Find("scaIcon").guiTexture.color;
 				scaIconColor.a = scaIconAlpha3;
@@ -71,9 +70,9 @@ public class cameraControl : MonoBehaviour {
 		}	
 		if(vision == false && (whole == false)) {
 			cameraA();
-		} else if(vision == flag && (whole == false)) {
+		} else if(vision && (whole == false)) {
 			cameraB();
-		} else if (whole == flag) {
+		} else if (whole) {
 			cameraC();
 		}
 	}
