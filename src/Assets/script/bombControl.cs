@@ -43,30 +43,24 @@ public class bombControl : MonoBehaviour {
 			}
 		}	
 		if(bomb && Mathf.FloorToInt (Vector3.Distance(transform.position, bomb.transform.position)) <= 50 && !Screen.showCursor && (GameObject.Find("Main Camera").GetComponent<cameraControl>().whole == false)) {
-			float focusRedAlpha = 0.5f;
 			Color highColor = highDangerous.guiTexture.color;
-			highColor.a = focusRedAlpha;
+			highColor.a = 0.5f;
 			highDangerous.guiTexture.color = highColor;
-			int focusAlpha = 0;
 			Color focusColor = focus.guiTexture.color;
-			focusColor.a = focusAlpha;
+			focusColor.a = 0;
 			focus.guiTexture.color = focusColor;
-			float focusRedAlpha2 = 0.5f;
 			Color focusRedColor = focusRed.guiTexture.color;
-			focusRedColor.a = focusRedAlpha2;
+			focusRedColor.a = 0.5f;
 			focusRed.guiTexture.color = focusRedColor;
 		} else {
-			int highAlpha = 0;
 			Color highColor = highDangerous.guiTexture.color;
-			highColor.a = highAlpha;
+			highColor.a = 0;
 			highDangerous.guiTexture.color = highColor;
-			float focusAlpha2 = 0.5f;
 			Color focusColor = focus.guiTexture.color;
-			focusColor.a = focusAlpha2;
+			focusColor.a = 0.5f;
 			focus.guiTexture.color = focusColor;
-			int focusRedAlpha3 = 0;
 			Color focusRedColor = focusRed.guiTexture.color;
-			focusRedColor.a = focusRedAlpha3;
+			focusRedColor.a = 0;
 			focusRed.guiTexture.color = focusRedColor;
 		}
 	}
@@ -77,17 +71,14 @@ public class bombControl : MonoBehaviour {
 			GameObject ex = (GameObject)Instantiate (explosion, collision.transform.position, collision.transform.rotation);
 			((Behaviour)ex.GetComponent("Detonator")).enabled = true;
 			Destroy(collision.gameObject);
-			int highAlpha = 0;
 			Color highColor = highDangerous.guiTexture.color;
-			highColor.a = highAlpha;
+			highColor.a = 0;
 			highDangerous.guiTexture.color = highColor;
-			float focusAlpha = 0.5f;
 			Color focusColor = focus.guiTexture.color;
-			focusColor.a = focusAlpha;
+			focusColor.a = 0.5f;
 			focus.guiTexture.color = focusColor;
-			int focusRedAlpha = 0;
 			Color focusRedColor = focusRed.guiTexture.color;
-			focusRedColor.a = focusRedAlpha;
+			focusRedColor.a = 0;
 			focusRed.guiTexture.color = focusRedColor;
 			audio.PlayOneShot(sound);
 		} else if(collision.gameObject.tag == "junkFind") {

@@ -24,9 +24,8 @@ public class cameraControl : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		target = GameObject.Find("Hero").transform;
-		int scaAlpha = 0;
 		Color scaColor = GameObject.Find("scaText").guiText.material.color;
-		scaColor.a = scaAlpha;
+		scaColor.a = 0;
 		GameObject.Find("scaText").guiText.material.color = scaColor;
 	}
 	
@@ -38,33 +37,27 @@ public class cameraControl : MonoBehaviour {
 		if(space && !Screen.showCursor) whole = !whole;
 		if(whole == false) {
 			Time.timeScale = 1;
-			int scaIconAlpha = 0;
 			Color scaIconColor = GameObject.Find("scaIcon").guiTexture.color;
-			scaIconColor.a = scaIconAlpha;
+			scaIconColor.a = 0;
 			GameObject.Find("scaIcon").guiTexture.color = scaIconColor;
-			int scaTextAlpha = 0;
 			Color scaTextColor = GameObject.Find("scaText").guiText.material.color;
-			scaTextColor.a = scaTextAlpha;
+			scaTextColor.a = 0;
 			GameObject.Find("scaText").guiText.material.color = scaTextColor;
 		} else if(whole) {
 			Time.timeScale = 0;
 			if(GameObject.Find("Main Camera").GetComponent<displayControl>().displayFlag == true) {
-				float scaIconAlpha2 = 0.5f;
 				Color scaIconColor = GameObject.Find("scaIcon").guiTexture.color;
-				scaIconColor.a = scaIconAlpha2;
+				scaIconColor.a = 0.5f;
 				GameObject.Find("scaIcon").guiTexture.color = scaIconColor;
-				int scaTextAlpha2 = 1;
 				Color scaTextColor = GameObject.Find("scaText").guiText.material.color;
-				scaTextColor.a = scaTextAlpha2;
+				scaTextColor.a = 1;
 				GameObject.Find("scaText").guiText.material.color = scaTextColor;
 			} else if(whole && (GameObject.Find("Main Camera").GetComponent<displayControl>().displayFlag == false)) {
-				int scaIconAlpha3 = 0;
 				Color scaIconColor = GameObject.Find("scaIcon").guiTexture.color;
-				scaIconColor.a = scaIconAlpha3;
+				scaIconColor.a = 0;
 				GameObject.Find("scaIcon").guiTexture.color = scaIconColor;
-				int scaTextAlpha3 = 0;
 				Color scaTextColor = GameObject.Find("scaText").guiText.material.color;
-				scaTextColor.a = scaTextAlpha3;
+				scaTextColor.a = 0;
 				GameObject.Find("scaText").guiText.material.color = scaTextColor;
 			}
 		}	
