@@ -7,7 +7,7 @@ public class UIControl_Start : MonoBehaviour
     public virtual void Update()
     {
         float a;
-        if (!(GameObject.Find("scavengers").guiTexture.color.a >= 0.5f))
+        if (GameObject.Find("scavengers").guiTexture.color.a < 0.5f)
         {
             a = GameObject.Find("scavengers").guiTexture.color.a + 0.01f;
             Color b = GameObject.Find("scavengers").guiTexture.color;

@@ -46,7 +46,7 @@ public class chapter4AI : MonoBehaviour
         GameObject ub;
         int i;
         {
-            GameObject[] tempWild = (GameObject[])rollingS;
+            GameObject[] tempWild = rollingS;
             
             for (int wildI = 0, wildLength = tempWild.Length; wildI < wildLength; wildI++)
             {
@@ -55,7 +55,7 @@ public class chapter4AI : MonoBehaviour
             }
         }
         {
-            GameObject[] tempWild2 = (GameObject[])shipS;
+            GameObject[] tempWild2 = shipS;
             
             for (int wildI2 = 0, wildLength2 = tempWild2.Length; wildI2 < wildLength2; wildI2++)
             {
@@ -85,7 +85,7 @@ public class chapter4AI : MonoBehaviour
                 flagArray[i] = 0;
             }
         }
-        if (!(((float)s1Roll) >= 360))
+        if (s1Roll < 360)
         {
             s1Rotation = Quaternion.Euler(0, s1Roll, 0);
             s1Position = (((Quaternion)s1Rotation) * new Vector3(0, 0, 1000)) + new Vector3(0, 800, 0);
@@ -96,12 +96,12 @@ public class chapter4AI : MonoBehaviour
         }
         else
         {
-            if (!(((float)s1Roll) < 360))
+            if (s1Roll >= 360)
             {
                 s1Roll = 0;
             }
         }
-        if (!(((float)s2Roll) <= -360))
+        if (s2Roll > -360)
         {
             s2Rotation = Quaternion.Euler(0, s2Roll, 0);
             s2Position = (((Quaternion)s2Rotation) * new Vector3(0, 0, 1000)) + new Vector3(0, -800, 0);
@@ -112,7 +112,7 @@ public class chapter4AI : MonoBehaviour
         }
         else
         {
-            if (!(((float)s2Roll) > -360))
+            if (s2Roll <= -360)
             {
                 s2Roll = 0;
             }
@@ -123,16 +123,16 @@ public class chapter4AI : MonoBehaviour
         for (i = 0; i < 8; i++)
         {
             Transform lightTransform = ((GameObject)lightArray[i]).transform;
-            if (lightTransform.localPosition.z >= ((float)(((float)GameObject.Find("Shooting").transform.localPosition.z) - 100)))
+            if (lightTransform.localPosition.z >= GameObject.Find("Shooting").transform.localPosition.z - 100)
             {
                 lightTransform.Translate(0, 0, -2);
             }
             else
             {
-                if (lightTransform.localPosition.z < ((float)(((float)GameObject.Find("Shooting").transform.localPosition.z) - 100)))
+                if (lightTransform.localPosition.z < GameObject.Find("Shooting").transform.localPosition.z - 100)
                 {
                     Vector3 localPosition = lightTransform.localPosition;
-                    localPosition.z = ((float)GameObject.Find("Shooting").transform.localPosition.z) + 100;
+                    localPosition.z = GameObject.Find("Shooting").transform.localPosition.z + 100;
                     lightTransform.localPosition = localPosition;
                 }
             }

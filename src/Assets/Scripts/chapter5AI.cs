@@ -94,7 +94,7 @@ public class chapter5AI : MonoBehaviour
         GameObject ub;
         int i;
         {
-            GameObject[] tempWild = (GameObject[])rollingS;
+            GameObject[] tempWild = rollingS;
             
             for (int wildI = 0, wildLength = tempWild.Length; wildI < wildLength; wildI++)
             {
@@ -103,7 +103,7 @@ public class chapter5AI : MonoBehaviour
             }
         }
         {
-            GameObject[] tempWild2 = (GameObject[])shipS;
+            GameObject[] tempWild2 = shipS;
             
             for (int wildI2 = 0, wildLength2 = tempWild2.Length; wildI2 < wildLength2; wildI2++)
             {
@@ -117,16 +117,16 @@ public class chapter5AI : MonoBehaviour
         for (i = 0; i < 8; i++)
         {
             Transform lightTransform = ((GameObject)lightArray[i]).transform;
-            if (lightTransform.localPosition.z >= ((float)(((float)GameObject.Find("Shooting").transform.localPosition.z) - 100)))
+            if (lightTransform.localPosition.z >= GameObject.Find("Shooting").transform.localPosition.z - 100)
             {
                 lightTransform.Translate(0, 0, -2);
             }
             else
             {
-                if (lightTransform.localPosition.z < ((float)(((float)GameObject.Find("Shooting").transform.localPosition.z) - 100)))
+                if (lightTransform.localPosition.z < GameObject.Find("Shooting").transform.localPosition.z - 100)
                 {
                     Vector3 localPosition = lightTransform.localPosition;
-                    localPosition.z = ((float)GameObject.Find("Shooting").transform.localPosition.z) + 100;
+                    localPosition.z = GameObject.Find("Shooting").transform.localPosition.z + 100;
                     lightTransform.localPosition = localPosition;
                 }
             }

@@ -73,62 +73,62 @@ public class chapter7AI : UnityEngine.MonoBehaviour
 		this.shipS = UnityEngine.GameObject.FindGameObjectsWithTag("shipEX");
 		for (int i = 0; i < 27; i++)
 		{
-			UnityEngine.GameObject comet = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.comet1, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-1500, 1500), (float)UnityEngine.Random.Range(-1000, 1000), (float)UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
+			UnityEngine.GameObject comet = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.comet1, new UnityEngine.Vector3(UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1000, 1000), UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
 			int size = UnityEngine.Random.Range(100, 300);
-			comet.transform.localScale = new UnityEngine.Vector3((float)size, (float)size, (float)size);
+			comet.transform.localScale = new UnityEngine.Vector3(size, size, size);
 			comet.name = "npc";
 			comet.transform.parent = UnityEngine.GameObject.Find("GameUnits").transform;
 			if (i % 3 == 0)
 			{
-				RuntimeServices.SetProperty(((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter"), "maxSize", size * 0.08f);
-				float speed = (float)size * 0.3f;
-				UnityEngine.Component emitter = ((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter");
+				RuntimeServices.SetProperty(comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter"), "maxSize", size * 0.08f);
+				float speed = size * 0.3f;
+				UnityEngine.Component emitter = comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter");
 				object velocity = UnityRuntimeServices.GetProperty(emitter, "localVelocity");
 				RuntimeServices.SetProperty(velocity, "z", speed);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]
 				{
 					new UnityRuntimeServices.MemberValueTypeChange(emitter, "localVelocity", velocity)
 				});
-				RuntimeServices.SetProperty(((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter"), "rndVelocity", new UnityEngine.Vector3((float)size * 0.3f, (float)size * 0.3f, (float)size * 0.3f));
-				RuntimeServices.SetProperty(((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter"), "enabled", true);
+				RuntimeServices.SetProperty(comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter"), "rndVelocity", new UnityEngine.Vector3(size * 0.3f, size * 0.3f, size * 0.3f));
+				RuntimeServices.SetProperty(comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter"), "enabled", true);
 			}
-			comet = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.comet2, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-1500, 1500), (float)UnityEngine.Random.Range(-1000, 1000), (float)UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
+			comet = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.comet2, new UnityEngine.Vector3(UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1000, 1000), UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
 			size = UnityEngine.Random.Range(100, 300);
-			comet.transform.localScale = new UnityEngine.Vector3((float)size, (float)size, (float)size);
+			comet.transform.localScale = new UnityEngine.Vector3(size, size, size);
 			comet.name = "npc";
 			comet.transform.parent = UnityEngine.GameObject.Find("GameUnits").transform;
 			if (i % 3 == 0)
 			{
-				RuntimeServices.SetProperty(((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter"), "maxSize", size * 0.08f);
-				float speed = (float)size * 0.3f;
-				UnityEngine.Component emitter = ((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter");
+				RuntimeServices.SetProperty(comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter"), "maxSize", size * 0.08f);
+				float speed = size * 0.3f;
+				UnityEngine.Component emitter = comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter");
 				object velocity = UnityRuntimeServices.GetProperty(emitter, "localVelocity");
 				RuntimeServices.SetProperty(velocity, "z", speed);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]
 				{
 					new UnityRuntimeServices.MemberValueTypeChange(emitter, "localVelocity", velocity)
 				});
-				RuntimeServices.SetProperty(((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter"), "rndVelocity", new UnityEngine.Vector3((float)size * 0.3f, (float)size * 0.3f, (float)size * 0.3f));
-				RuntimeServices.SetProperty(((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter"), "enabled", true);
+				RuntimeServices.SetProperty(comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter"), "rndVelocity", new UnityEngine.Vector3(size * 0.3f, size * 0.3f, size * 0.3f));
+				RuntimeServices.SetProperty(comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter"), "enabled", true);
 			}
-			comet = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.comet3, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-1500, 1500), (float)UnityEngine.Random.Range(-1000, 1000), (float)UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
+			comet = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.comet3, new UnityEngine.Vector3(UnityEngine.Random.Range(-1500, 1500), UnityEngine.Random.Range(-1000, 1000), UnityEngine.Random.Range(-1500, 1500)), UnityEngine.Random.rotation);
 			size = UnityEngine.Random.Range(100, 300);
-			comet.transform.localScale = new UnityEngine.Vector3((float)size, (float)size, (float)size);
+			comet.transform.localScale = new UnityEngine.Vector3(size, size, size);
 			comet.name = "npc";
 			comet.transform.parent = UnityEngine.GameObject.Find("GameUnits").transform;
 			if (i % 3 == 0)
 			{
-				RuntimeServices.SetProperty(((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter"), "maxSize", size * 0.08f);
-				float speed = (float)size * 0.3f;
-				UnityEngine.Component emitter = ((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter");
+				RuntimeServices.SetProperty(comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter"), "maxSize", size * 0.08f);
+				float speed = size * 0.3f;
+				UnityEngine.Component emitter = comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter");
 				object velocity = UnityRuntimeServices.GetProperty(emitter, "localVelocity");
 				RuntimeServices.SetProperty(velocity, "z", speed);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]
 				{
 					new UnityRuntimeServices.MemberValueTypeChange(emitter, "localVelocity", velocity)
 				});
-				RuntimeServices.SetProperty(((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter"), "rndVelocity", new UnityEngine.Vector3((float)size * 0.3f, (float)size * 0.3f, (float)size * 0.3f));
-				RuntimeServices.SetProperty(((UnityEngine.Component)comet.transform.Find("gas")).GetComponent("EllipsoidParticleEmitter"), "enabled", true);
+				RuntimeServices.SetProperty(comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter"), "rndVelocity", new UnityEngine.Vector3(size * 0.3f, size * 0.3f, size * 0.3f));
+				RuntimeServices.SetProperty(comet.transform.Find("gas").GetComponent("EllipsoidParticleEmitter"), "enabled", true);
 			}
 		}
 	}
@@ -150,7 +150,7 @@ public class chapter7AI : UnityEngine.MonoBehaviour
 			this.satellite_1.transform.position = (UnityEngine.Vector3)this.s1Position;
 			this.s1Roll = this.s1Roll + 0.15f;
 		}
-		else if (!(this.s1Roll < 360f))
+		else if (this.s1Roll >= 360f)
 		{
 			this.s1Roll = 0f;
 		}
@@ -163,23 +163,23 @@ public class chapter7AI : UnityEngine.MonoBehaviour
 			this.satellite_2.transform.position = (UnityEngine.Vector3)this.s2Position;
 			this.s2Roll = this.s2Roll - 0.15f;
 		}
-		else if (!(this.s2Roll > -360f))
+		else if (this.s2Roll <= -360f)
 		{
 			this.s2Roll = 0f;
 		}
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", UnityEngine.Time.timeSinceLevelLoad, this.nextMeteor)))
 		{
 			this.nextMeteor = RuntimeServices.InvokeBinaryOperator("op_Addition", this.nextMeteor, 150);
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 0, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 3000f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 1, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 3500f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 2, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 4000f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 3, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 4500f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 4, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 5000f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 5, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 5500f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 6, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 6000f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 7, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 6500f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 8, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 7000f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
-			RuntimeServices.SetSlice(this, "meteorS", new object[] { 9, (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3((float)UnityEngine.Random.Range(-2000, 2000), 7500f, (float)UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 0, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 3000f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 1, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 3500f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 2, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 4000f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 3, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 4500f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 4, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 5000f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 5, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 5500f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 6, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 6000f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 7, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 6500f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 8, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 7000f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
+			RuntimeServices.SetSlice(this, "meteorS", new object[] { 9, UnityEngine.Object.Instantiate(this.meteor, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), 7500f, UnityEngine.Random.Range(-2000, 2000)), this.meteor.transform.rotation) });
 		}
 		for (int i = 0; i < 10; i++)
 		{

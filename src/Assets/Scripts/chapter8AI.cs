@@ -100,7 +100,7 @@ public class chapter8AI : MonoBehaviour
 			color.a = 0.5f;
 			this.tutor2.color = color;
 		}
-		else if (this.flag == 1 && (Input.GetAxis("Mouse X") >= 0.5f || !(Input.GetAxis("Mouse X") > -0.5f)))
+		else if (this.flag == 1 && (Input.GetAxis("Mouse X") >= 0.5f || Input.GetAxis("Mouse X") <= -0.5f))
 		{
 			this.flag = 2;
 			Color color = this.tutor2.color;
@@ -120,7 +120,7 @@ public class chapter8AI : MonoBehaviour
 			color.a = 0.5f;
 			this.tutor4.color = color;
 		}
-		else if (this.flag == 3 && (Input.GetAxis("Mouse ScrollWheel") >= 0.1f || !(Input.GetAxis("Mouse ScrollWheel") > -0.1f)))
+		else if (this.flag == 3 && (Input.GetAxis("Mouse ScrollWheel") >= 0.1f || Input.GetAxis("Mouse ScrollWheel") <= -0.1f))
 		{
 			this.flag = 4;
 			Color color = this.tutor4.color;

@@ -21,7 +21,7 @@ public class chapter3AI : MonoBehaviour
         {
             int rollIndex = 0;
             UnityEngine.GameObject[] rollingObjects = this.rollingS;
-            int rollCount = ((System.Array) (rollingObjects)).Length;
+            int rollCount = rollingObjects.Length;
             for (; rollIndex < rollCount; rollIndex++)
             {
                 rollingObjects[rollIndex].transform.Rotate(0.25f, 0.25f, 0);
@@ -30,7 +30,7 @@ public class chapter3AI : MonoBehaviour
         {
             int shipIndex = 0;
             UnityEngine.GameObject[] shipObjects = this.shipS;
-            int shipCount = ((System.Array) (shipObjects)).Length;
+            int shipCount = shipObjects.Length;
             for (; shipIndex < shipCount; shipIndex++)
             {
                 shipObjects[shipIndex].transform.Translate(0.1f, 0, 0);
@@ -39,12 +39,12 @@ public class chapter3AI : MonoBehaviour
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", UnityEngine.Time.timeSinceLevelLoad, this.nextRocket)))
         {
             this.nextRocket = RuntimeServices.InvokeBinaryOperator("op_Addition", this.nextRocket, 180);
-            RuntimeServices.SetSlice(this, "rocketS", new object[]{0, (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -3000, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
-            RuntimeServices.SetSlice(this, "rocketS", new object[]{1, (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -3500, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
-            RuntimeServices.SetSlice(this, "rocketS", new object[]{2, (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -4000, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
-            RuntimeServices.SetSlice(this, "rocketS", new object[]{3, (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -4500, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
-            RuntimeServices.SetSlice(this, "rocketS", new object[]{4, (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -5000, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
-            RuntimeServices.SetSlice(this, "rocketS", new object[]{5, (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -5500, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
+            RuntimeServices.SetSlice(this, "rocketS", new object[]{0, UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -3000, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
+            RuntimeServices.SetSlice(this, "rocketS", new object[]{1, UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -3500, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
+            RuntimeServices.SetSlice(this, "rocketS", new object[]{2, UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -4000, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
+            RuntimeServices.SetSlice(this, "rocketS", new object[]{3, UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -4500, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
+            RuntimeServices.SetSlice(this, "rocketS", new object[]{4, UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -5000, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
+            RuntimeServices.SetSlice(this, "rocketS", new object[]{5, UnityEngine.Object.Instantiate(this.rocket, new UnityEngine.Vector3(UnityEngine.Random.Range(-2000, 2000), -5500, UnityEngine.Random.Range(-2000, 2000)), this.rocket.transform.rotation)});
         }
         if (this.s1Roll > -360)
         {
