@@ -90,25 +90,25 @@ public class chapter5AI : MonoBehaviour
 
     public virtual void Update()
     {
-        GameObject ua;
-        GameObject ub;
+        GameObject roller;
+        GameObject ship;
         int i;
         {
-            GameObject[] tempWild = rollingS;
+            GameObject[] rollingObjects = rollingS;
             
-            for (int wildI = 0, wildLength = tempWild.Length; wildI < wildLength; wildI++)
+            for (int rollIndex = 0, rollCount = rollingObjects.Length; rollIndex < rollCount; rollIndex++)
             {
-                ua = tempWild[wildI];
-                ua.transform.Rotate(0, 0, 0.25f);
+                roller = rollingObjects[rollIndex];
+                roller.transform.Rotate(0, 0, 0.25f);
             }
         }
         {
-            GameObject[] tempWild2 = shipS;
+            GameObject[] shipObjects = shipS;
             
-            for (int wildI2 = 0, wildLength2 = tempWild2.Length; wildI2 < wildLength2; wildI2++)
+            for (int shipIndex = 0, shipCount = shipObjects.Length; shipIndex < shipCount; shipIndex++)
             {
-                ub = tempWild2[wildI2];
-                ub.transform.Translate(0.1f, 0, 0);
+                ship = shipObjects[shipIndex];
+                ship.transform.Translate(0.1f, 0, 0);
             }
         }
         starline.transform.position = GameObject.Find("Hero").transform.position;
