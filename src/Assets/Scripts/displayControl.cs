@@ -26,122 +26,121 @@ public class displayControl : MonoBehaviour
         this.pointEXS = GameObject.FindGameObjectsWithTag("pointEX");
         this.bombPointEXS = GameObject.FindGameObjectsWithTag("bombPointEX");
         this.explorerEXS = GameObject.FindGameObjectsWithTag("explorerEX");
-        GameObject gameObject;
         int i = 0;
         GameObject[] array = this.bombPointEXS;
         for (int length = array.Length; i < length; i++)
         {
-            GameObject gameObject2 = array[i];
-            this.screenPosition = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(gameObject2.transform.Find("Points").position);
+            GameObject bombPointEX = array[i];
+            this.screenPosition = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(bombPointEX.transform.Find("Points").position);
 
             if (this.screenPosition.z > 0)
             {
-                gameObject2.transform.Find("bombIcon").guiTexture.pixelInset = new Rect(this.screenPosition.x - 20, this.screenPosition.y - 20, 40, 40);
-                gameObject2.transform.Find("bombText").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y + 16);
-                gameObject2.transform.Find("bombDistance").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y);
+                bombPointEX.transform.Find("bombIcon").guiTexture.pixelInset = new Rect(this.screenPosition.x - 20, this.screenPosition.y - 20, 40, 40);
+                bombPointEX.transform.Find("bombText").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y + 16);
+                bombPointEX.transform.Find("bombDistance").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y);
             }
             else
             {
-                Color color = gameObject2.transform.Find("bombIcon").guiTexture.color;
+                Color color = bombPointEX.transform.Find("bombIcon").guiTexture.color;
                 color.a = 0;
-                gameObject2.transform.Find("bombIcon").guiTexture.color = color;
-                Color color2 = gameObject2.transform.Find("bombText").guiText.material.color;
+                bombPointEX.transform.Find("bombIcon").guiTexture.color = color;
+                Color color2 = bombPointEX.transform.Find("bombText").guiText.material.color;
                 color2.a = 0;
-                gameObject2.transform.Find("bombText").guiText.material.color = color2;
-                Color color3 = gameObject2.transform.Find("bombDistance").guiText.material.color;
+                bombPointEX.transform.Find("bombText").guiText.material.color = color2;
+                Color color3 = bombPointEX.transform.Find("bombDistance").guiText.material.color;
                 color3.a = 0;
-                gameObject2.transform.Find("bombDistance").guiText.material.color = color3;
+                bombPointEX.transform.Find("bombDistance").guiText.material.color = color3;
             }
 
-            gameObject2.transform.Find("bombText").guiText.material.color = Color.red;
-            gameObject2.transform.Find("bombDistance").guiText.material.color = Color.red;
+            bombPointEX.transform.Find("bombText").guiText.material.color = Color.red;
+            bombPointEX.transform.Find("bombDistance").guiText.material.color = Color.red;
 
-            gameObject2.transform.Find("bombDistance").guiText.text = Mathf.FloorToInt(Vector3.Distance(GameObject.Find("Hero").transform.position,
-                gameObject2.transform.Find("Points").position)) + "m";
+            bombPointEX.transform.Find("bombDistance").guiText.text = Mathf.FloorToInt(Vector3.Distance(GameObject.Find("Hero").transform.position,
+                bombPointEX.transform.Find("Points").position)) + "m";
         }
 
         int j = 0;
         GameObject[] array2 = this.pointEXS;
         for (int length = array2.Length; j < length; j++)
         {
-            gameObject = array2[j];
-            this.screenPosition = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(gameObject.transform.Find("Points").position);
+            GameObject pointEX = array2[j];
+            this.screenPosition = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(pointEX.transform.Find("Points").position);
 
             if (this.screenPosition.z > 0)
             {
-                gameObject.transform.Find("junkIcon").guiTexture.pixelInset = new Rect(this.screenPosition.x - 20, this.screenPosition.y - 20, 40, 40);
-                gameObject.transform.Find("junkText").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y + 16);
-                gameObject.transform.Find("junkDistance").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y);
+                pointEX.transform.Find("junkIcon").guiTexture.pixelInset = new Rect(this.screenPosition.x - 20, this.screenPosition.y - 20, 40, 40);
+                pointEX.transform.Find("junkText").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y + 16);
+                pointEX.transform.Find("junkDistance").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y);
             }
             else
             {
-                Color color4 = gameObject.transform.Find("junkIcon").guiTexture.color;
+                Color color4 = pointEX.transform.Find("junkIcon").guiTexture.color;
                 color4.a = 0;
-                gameObject.transform.Find("junkIcon").guiTexture.color = color4;
-                Color color5 = gameObject.transform.Find("junkText").guiText.material.color;
+                pointEX.transform.Find("junkIcon").guiTexture.color = color4;
+                Color color5 = pointEX.transform.Find("junkText").guiText.material.color;
                 color5.a = 0;
-                gameObject.transform.Find("junkText").guiText.material.color = color5;
-                Color color6 = gameObject.transform.Find("junkDistance").guiText.material.color;
+                pointEX.transform.Find("junkText").guiText.material.color = color5;
+                Color color6 = pointEX.transform.Find("junkDistance").guiText.material.color;
                 color6.a = 0;
-                gameObject.transform.Find("junkDistance").guiText.material.color = color6;
+                pointEX.transform.Find("junkDistance").guiText.material.color = color6;
             }
 
-            gameObject.transform.Find("junkText").guiText.material.color = Color.yellow;
-            gameObject.transform.Find("junkDistance").guiText.material.color = Color.yellow;
+            pointEX.transform.Find("junkText").guiText.material.color = Color.yellow;
+            pointEX.transform.Find("junkDistance").guiText.material.color = Color.yellow;
 
-            gameObject.transform.Find("junkDistance").guiText.text = Mathf.FloorToInt(Vector3.Distance(GameObject.Find("Hero").transform.position,
-                gameObject.transform.Find("Points").position)) + "m";
+            pointEX.transform.Find("junkDistance").guiText.text = Mathf.FloorToInt(Vector3.Distance(GameObject.Find("Hero").transform.position,
+                pointEX.transform.Find("Points").position)) + "m";
         }
 
         int k = 0;
         GameObject[] array3 = this.explorerEXS;
         for (int length = array3.Length; k < length; k++)
         {
-            gameObject = array3[k];
-            this.screenPosition = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(gameObject.transform.Find("Explorer").position);
+            GameObject explorerEX = array3[k];
+            this.screenPosition = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(explorerEX.transform.Find("Explorer").position);
 
             if (this.screenPosition.z > 0)
             {
-                gameObject.transform.Find("explorerIcon").guiTexture.pixelInset = new Rect(this.screenPosition.x - 20, this.screenPosition.y - 20, 40, 40);
-                gameObject.transform.Find("explorerText").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y + 16);
-                gameObject.transform.Find("explorerDistance").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y);
+                explorerEX.transform.Find("explorerIcon").guiTexture.pixelInset = new Rect(this.screenPosition.x - 20, this.screenPosition.y - 20, 40, 40);
+                explorerEX.transform.Find("explorerText").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y + 16);
+                explorerEX.transform.Find("explorerDistance").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y);
             }
             else
             {
-                Color color7 = gameObject.transform.Find("explorerIcon").guiTexture.color;
+                Color color7 = explorerEX.transform.Find("explorerIcon").guiTexture.color;
                 color7.a = 0;
-                gameObject.transform.Find("explorerIcon").guiTexture.color = color7;
-                Color color8 = gameObject.transform.Find("explorerText").guiText.material.color;
+                explorerEX.transform.Find("explorerIcon").guiTexture.color = color7;
+                Color color8 = explorerEX.transform.Find("explorerText").guiText.material.color;
                 color8.a = 0;
-                gameObject.transform.Find("explorerText").guiText.material.color = color8;
-                Color color9 = gameObject.transform.Find("explorerDistance").guiText.material.color;
+                explorerEX.transform.Find("explorerText").guiText.material.color = color8;
+                Color color9 = explorerEX.transform.Find("explorerDistance").guiText.material.color;
                 color9.a = 0;
-                gameObject.transform.Find("explorerDistance").guiText.material.color = color9;
+                explorerEX.transform.Find("explorerDistance").guiText.material.color = color9;
             }
 
-            gameObject.transform.Find("explorerText").guiText.material.color = Color.green;
-            gameObject.transform.Find("explorerDistance").guiText.material.color = Color.green;
+            explorerEX.transform.Find("explorerText").guiText.material.color = Color.green;
+            explorerEX.transform.Find("explorerDistance").guiText.material.color = Color.green;
 
-            gameObject.transform.Find("explorerDistance").guiText.text = Mathf.FloorToInt(Vector3.Distance(GameObject.Find("Hero").transform.position,
-                gameObject.transform.Find("Explorer").position)) + "m";
+            explorerEX.transform.Find("explorerDistance").guiText.text = Mathf.FloorToInt(Vector3.Distance(GameObject.Find("Hero").transform.position,
+                explorerEX.transform.Find("Explorer").position)) + "m";
 
-            gameObject.transform.Find("displayCircle").position = gameObject.transform.Find("Explorer").position;
-            Vector3 position = gameObject.transform.Find("displayCircle").position;
+            explorerEX.transform.Find("displayCircle").position = explorerEX.transform.Find("Explorer").position;
+            Vector3 position = explorerEX.transform.Find("displayCircle").position;
             position.y = 0;
-            gameObject.transform.Find("displayCircle").position = position;
+            explorerEX.transform.Find("displayCircle").position = position;
 
-            gameObject.transform.Find("displayLine").position = gameObject.transform.Find("Explorer").position;
-            Vector3 position2 = gameObject.transform.Find("displayLine").position;
-            position2.y = gameObject.transform.Find("Explorer").position.y / 2;
-            gameObject.transform.Find("displayLine").position = position2;
+            explorerEX.transform.Find("displayLine").position = explorerEX.transform.Find("Explorer").position;
+            Vector3 position2 = explorerEX.transform.Find("displayLine").position;
+            position2.y = explorerEX.transform.Find("Explorer").position.y / 2;
+            explorerEX.transform.Find("displayLine").position = position2;
 
-            Vector3 localScale = gameObject.transform.Find("displayLine").localScale;
-            localScale.x = Mathf.Abs(gameObject.transform.Find("Explorer").position.y);
-            gameObject.transform.Find("displayLine").localScale = localScale;
+            Vector3 localScale = explorerEX.transform.Find("displayLine").localScale;
+            localScale.x = Mathf.Abs(explorerEX.transform.Find("Explorer").position.y);
+            explorerEX.transform.Find("displayLine").localScale = localScale;
 
-            Vector3 eulerAngles = gameObject.transform.Find("displayLine").eulerAngles;
+            Vector3 eulerAngles = explorerEX.transform.Find("displayLine").eulerAngles;
             eulerAngles.y = GameObject.Find("Main Camera").transform.eulerAngles.y + 180;
-            gameObject.transform.Find("displayLine").eulerAngles = eulerAngles;
+            explorerEX.transform.Find("displayLine").eulerAngles = eulerAngles;
         }
     }
 
@@ -157,8 +156,8 @@ public class displayControl : MonoBehaviour
             this.directionFlag = !this.directionFlag;
         }
 
-        Vector3 vector = default(Vector3);
-        float num = float.PositiveInfinity;
+        Vector3 nearestPosition = default(Vector3);
+        float nearestDistance = float.PositiveInfinity;
         if (GameObject.FindGameObjectsWithTag("pointEX").Length == 0)
         {
             GameObject.Find("direction").GetComponent<MeshRenderer>().enabled = false;
@@ -172,17 +171,17 @@ public class displayControl : MonoBehaviour
             {
                 if (array[i])
                 {
-                    GameObject gameObject = array[i];
-                    int num2 = Mathf.FloorToInt(Vector3.Distance(gameObject.transform.Find("Points").position, GameObject.Find("Hero").transform.position));
-                    if (!(num2 >= num))
+                    GameObject pointEX = array[i];
+                    int distance = Mathf.FloorToInt(Vector3.Distance(pointEX.transform.Find("Points").position, GameObject.Find("Hero").transform.position));
+                    if (distance < nearestDistance)
                     {
-                        vector = gameObject.transform.Find("Points").position;
-                        num = num2;
+                        nearestPosition = pointEX.transform.Find("Points").position;
+                        nearestDistance = distance;
                     }
                 }
             }
 
-            if (!(num > 80))
+            if (nearestDistance <= 80)
             {
                 GameObject.Find("direction").GetComponent<MeshRenderer>().enabled = false;
                 GameObject.Find("here").GetComponent<MeshRenderer>().enabled = true;
@@ -192,7 +191,7 @@ public class displayControl : MonoBehaviour
             }
             else
             {
-                GameObject.Find("direction").transform.LookAt(vector);
+                GameObject.Find("direction").transform.LookAt(nearestPosition);
                 Vector3 eulerAngles = GameObject.Find("direction").transform.eulerAngles;
                 eulerAngles.x = eulerAngles.x + 90;
                 GameObject.Find("direction").transform.eulerAngles = eulerAngles;
@@ -316,65 +315,65 @@ public class displayControl : MonoBehaviour
             GameObject[] array4 = this.explorerEXS;
             for (int length = array4.Length; l < length; l++)
             {
-                GameObject gameObject2 = array4[l];
-                this.screenPosition = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(gameObject2.transform.Find("Explorer").position);
+                GameObject explorerEX = array4[l];
+                this.screenPosition = GameObject.Find("Main Camera").GetComponent<Camera>().WorldToScreenPoint(explorerEX.transform.Find("Explorer").position);
 
-                Color color13 = gameObject2.transform.Find("explorerIcon").guiTexture.color;
+                Color color13 = explorerEX.transform.Find("explorerIcon").guiTexture.color;
                 color13.a = 0.5f;
-                gameObject2.transform.Find("explorerIcon").guiTexture.color = color13;
+                explorerEX.transform.Find("explorerIcon").guiTexture.color = color13;
 
-                Color color14 = gameObject2.transform.Find("explorerText").guiText.material.color;
+                Color color14 = explorerEX.transform.Find("explorerText").guiText.material.color;
                 color14.a = 1;
-                gameObject2.transform.Find("explorerText").guiText.material.color = color14;
+                explorerEX.transform.Find("explorerText").guiText.material.color = color14;
 
-                Color color15 = gameObject2.transform.Find("explorerDistance").guiText.material.color;
+                Color color15 = explorerEX.transform.Find("explorerDistance").guiText.material.color;
                 color15.a = 1;
-                gameObject2.transform.Find("explorerDistance").guiText.material.color = color15;
+                explorerEX.transform.Find("explorerDistance").guiText.material.color = color15;
 
-                gameObject2.transform.Find("displayCircle").GetComponent<MeshRenderer>().enabled = true;
-                gameObject2.transform.Find("displayLine").GetComponent<MeshRenderer>().enabled = true;
+                explorerEX.transform.Find("displayCircle").GetComponent<MeshRenderer>().enabled = true;
+                explorerEX.transform.Find("displayLine").GetComponent<MeshRenderer>().enabled = true;
 
                 if (this.screenPosition.z > 0)
                 {
-                    gameObject2.transform.Find("explorerIcon").guiTexture.pixelInset = new Rect(this.screenPosition.x - 20, this.screenPosition.y - 20, 40, 40);
-                    gameObject2.transform.Find("explorerText").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y + 16);
-                    gameObject2.transform.Find("explorerDistance").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y);
+                    explorerEX.transform.Find("explorerIcon").guiTexture.pixelInset = new Rect(this.screenPosition.x - 20, this.screenPosition.y - 20, 40, 40);
+                    explorerEX.transform.Find("explorerText").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y + 16);
+                    explorerEX.transform.Find("explorerDistance").guiText.pixelOffset = new Vector2(this.screenPosition.x + 20, this.screenPosition.y);
                 }
                 else
                 {
-                    Color color16 = gameObject2.transform.Find("explorerIcon").guiTexture.color;
+                    Color color16 = explorerEX.transform.Find("explorerIcon").guiTexture.color;
                     color16.a = 0;
-                    gameObject2.transform.Find("explorerIcon").guiTexture.color = color16;
+                    explorerEX.transform.Find("explorerIcon").guiTexture.color = color16;
 
-                    Color color17 = gameObject2.transform.Find("explorerText").guiText.material.color;
+                    Color color17 = explorerEX.transform.Find("explorerText").guiText.material.color;
                     color17.a = 0;
-                    gameObject2.transform.Find("explorerText").guiText.material.color = color17;
+                    explorerEX.transform.Find("explorerText").guiText.material.color = color17;
 
-                    Color color18 = gameObject2.transform.Find("explorerDistance").guiText.material.color;
+                    Color color18 = explorerEX.transform.Find("explorerDistance").guiText.material.color;
                     color18.a = 0;
-                    gameObject2.transform.Find("explorerDistance").guiText.material.color = color18;
+                    explorerEX.transform.Find("explorerDistance").guiText.material.color = color18;
                 }
 
-                gameObject2.transform.Find("explorerDistance").guiText.text = Mathf.FloorToInt(Vector3.Distance(GameObject.Find("Hero").transform.position,
-                    gameObject2.transform.Find("Explorer").position)) + "m";
+                explorerEX.transform.Find("explorerDistance").guiText.text = Mathf.FloorToInt(Vector3.Distance(GameObject.Find("Hero").transform.position,
+                    explorerEX.transform.Find("Explorer").position)) + "m";
 
-                gameObject2.transform.Find("displayCircle").position = gameObject2.transform.Find("Explorer").position;
-                Vector3 position = gameObject2.transform.Find("displayCircle").position;
+                explorerEX.transform.Find("displayCircle").position = explorerEX.transform.Find("Explorer").position;
+                Vector3 position = explorerEX.transform.Find("displayCircle").position;
                 position.y = 0;
-                gameObject2.transform.Find("displayCircle").position = position;
+                explorerEX.transform.Find("displayCircle").position = position;
 
-                gameObject2.transform.Find("displayLine").position = gameObject2.transform.Find("Explorer").position;
-                Vector3 position2 = gameObject2.transform.Find("displayLine").position;
-                position2.y = gameObject2.transform.Find("Explorer").position.y / 2;
-                gameObject2.transform.Find("displayLine").position = position2;
+                explorerEX.transform.Find("displayLine").position = explorerEX.transform.Find("Explorer").position;
+                Vector3 position2 = explorerEX.transform.Find("displayLine").position;
+                position2.y = explorerEX.transform.Find("Explorer").position.y / 2;
+                explorerEX.transform.Find("displayLine").position = position2;
 
-                Vector3 localScale = gameObject2.transform.Find("displayLine").localScale;
-                localScale.x = Mathf.Abs(gameObject2.transform.Find("Explorer").position.y);
-                gameObject2.transform.Find("displayLine").localScale = localScale;
+                Vector3 localScale = explorerEX.transform.Find("displayLine").localScale;
+                localScale.x = Mathf.Abs(explorerEX.transform.Find("Explorer").position.y);
+                explorerEX.transform.Find("displayLine").localScale = localScale;
 
-                Vector3 eulerAngles2 = gameObject2.transform.Find("displayLine").eulerAngles;
+                Vector3 eulerAngles2 = explorerEX.transform.Find("displayLine").eulerAngles;
                 eulerAngles2.y = GameObject.Find("Main Camera").transform.eulerAngles.y + 180;
-                gameObject2.transform.Find("displayLine").eulerAngles = eulerAngles2;
+                explorerEX.transform.Find("displayLine").eulerAngles = eulerAngles2;
             }
         }
         else
